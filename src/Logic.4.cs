@@ -5,11 +5,6 @@ namespace Converter
 {
     public partial class Logic : Microsoft.Phone.Controls.PhoneApplicationPage
     {
-        /// <summary>
-        /// Entry fields indexed by ValidateInput; count must be within bounds or indexing throws.
-        /// </summary>
-        private TextBox[] textBox;
-
         //Validate if only Valid numbers are entered
         private bool ValidateInput(int count)
         {
