@@ -49,6 +49,7 @@ namespace Converter
         /// </summary>
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
+            stackPanel.Children.Clear();
             InitializeCurrencyPage(14);
             base.OnNavigatedTo(e);
         }

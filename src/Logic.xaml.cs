@@ -79,6 +79,9 @@ namespace Converter
 
             /* ------------------ 设置不同计算类型 ------------------------*/
 
+            // Going back to this page shows the same page again, so the rows are built anew.
+            stackPanel.Children.Clear();
+
             // Length
             if (para == "Length")
             {
@@ -144,8 +147,6 @@ namespace Converter
                 PageTitle.Text = "Heat";
             }
 
-            // The rows are appended to stackPanel on every navigation to this page, so returning
-            // to it without clearing stackPanel adds a second set of rows below the first.
             base.OnNavigatedTo(e);
         }
 
