@@ -39,18 +39,21 @@ namespace Converter.Tests
             return Regex.Match(screen, $@"\[textBox_{row}: ([^\]]*)\]").Groups[1].Value;
         }
 
-        // Changes a file that the app keeps in isolated storage.
-        public static void EditStoredFile(string path, Action<XElement> edit)
+        // A file that the app keeps in isolated storage.
+        public static XElement StoredFile(string path)
         {
             using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
-            {
-                XElement root;
-                using (Stream stream = store.OpenFile(path, FileMode.Open))
-                    root = XElement.Load(stream);
-                edit(root);
-                using (Stream stream = store.OpenFile(path, FileMode.Create))
-                    root.Save(stream);
-            }
+            using (Stream stream = store.OpenFile(path, FileMode.Open))
+                return XElement.Load(stream);
+        }
+
+        public static void EditStoredFile(string path, Action<XElement> edit)
+        {
+            XElement root = StoredFile(path);
+            edit(root);
+            using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
+            using (Stream stream = store.OpenFile(path, FileMode.Create))
+                root.Save(stream);
         }
     }
 }
