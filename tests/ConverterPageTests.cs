@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Converter.Tests
@@ -37,7 +36,7 @@ namespace Converter.Tests
             string output = Phone.Run("tap img_Length", "type textBox_3 3.", "tap btn_3", "ok");
 
             Assert.Contains("> tap btn_3\n[message: Oops!] Please input valid number! (ok)\n> ok\n", output);
-            string[] screens = Regex.Split(output, "> ");
+            string[] screens = output.Split("> ");
             Assert.Equal(screens[2].Substring(screens[2].IndexOf('\n')), screens[4].Substring(screens[4].IndexOf('\n')));
             Assert.Equal("3.", Phone.Box(screens[4], 3));
         }
@@ -64,8 +63,12 @@ namespace Converter.Tests
         [Fact]
         public void AStoredRateOfZeroBringsBackTheDefaultRates()
         {
-            Phone.Run("tap img_Currency", "appbar edit", "type textBox_1 7.5", "appbar save", "ok");
-            Phone.EditStoredFile("Converter\\rate.xml", rates => rates.Element("JPY").Element("value").Value = "0");
+            Phone.Run("tap img_Currency");
+            Phone.EditStoredFile("Converter\\rate.xml", rates =>
+            {
+                rates.Element("CNY").Element("value").Value = "7.5";
+                rates.Element("JPY").Element("value").Value = "0";
+            });
 
             string screen = Phone.LastScreen(Phone.Run("tap img_Currency"));
 
