@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Resources;
+using System.Threading;
 using System.Windows;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
@@ -42,13 +44,17 @@ namespace Converter
         // 此代码将不在应用程序重新激活时执行  
         private void Application_Launching(object sender, LaunchingEventArgs e)
         {
-
+            // The stored tables, the rate service and the number boxes all write numbers with a
+            // "." whatever the phone's region, so they are read and shown in that form.
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
         }
 
         // 应用程序激活(被带到前台)时执行的代码
         // 此代码将不在应用程序首次启动时执行
         private void Application_Activated(object sender, ActivatedEventArgs e)
         {
+            // As at launch.
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
         }
 
         // 应用程序停用(发送到后台)时执行的代码

@@ -31,7 +31,7 @@ namespace Converter
         double USD, CNY, HKD, TWD, EUR, GBP, AUD, KRW, JPY, CAD, SGD, RUB, BRL, INR;
         /// <summary>
         /// These are the rates received from the online service. The update button and the download
-        /// callbacks write them.
+        /// callbacks write them. They start from the stored rates.
         /// </summary>
         double _USD, _CNY, _HKD, _TWD, _EUR, _GBP, _AUD, _KRW, _JPY, _CAD, _SGD, _RUB, _BRL, _INR;
 
@@ -180,32 +180,39 @@ namespace Converter
             }
           
             // These fields are filled from the boxes only after all fourteen rows exist. A box
-            // that does not hold a number makes double.Parse throw at this point.
-            USD = double.Parse(textBox[0].Text);
-            CNY = double.Parse(textBox[1].Text);
-            HKD = double.Parse(textBox[2].Text);
-            TWD = double.Parse(textBox[3].Text);
-            EUR = double.Parse(textBox[4].Text);
-            GBP = double.Parse(textBox[5].Text);
-            AUD = double.Parse(textBox[6].Text);
-            KRW = double.Parse(textBox[7].Text);
-            JPY = double.Parse(textBox[8].Text);
-            CAD = double.Parse(textBox[9].Text);
-            SGD = double.Parse(textBox[10].Text);
-            RUB = double.Parse(textBox[11].Text);
-            BRL = double.Parse(textBox[12].Text);
-            INR = double.Parse(textBox[13].Text);
+            // that does not hold a number makes double.Parse throw at this point. The received
+            // rates start from the stored ones, so a rate not yet received keeps its value.
+            _USD = USD = double.Parse(textBox[0].Text);
+            _CNY = CNY = double.Parse(textBox[1].Text);
+            _HKD = HKD = double.Parse(textBox[2].Text);
+            _TWD = TWD = double.Parse(textBox[3].Text);
+            _EUR = EUR = double.Parse(textBox[4].Text);
+            _GBP = GBP = double.Parse(textBox[5].Text);
+            _AUD = AUD = double.Parse(textBox[6].Text);
+            _KRW = KRW = double.Parse(textBox[7].Text);
+            _JPY = JPY = double.Parse(textBox[8].Text);
+            _CAD = CAD = double.Parse(textBox[9].Text);
+            _SGD = SGD = double.Parse(textBox[10].Text);
+            _RUB = RUB = double.Parse(textBox[11].Text);
+            _BRL = BRL = double.Parse(textBox[12].Text);
+            _INR = INR = double.Parse(textBox[13].Text);
         }
 
         /// <summary>
         /// This keeps the plain rate fields in step with the boxes. Each field is updated when its
         /// box loses focus, and the match is made on the box's Name (textBox_0 to textBox_13),
-        /// which InitializeCurrencyPage sets from the row index. Text that is not a number makes
-        /// double.Parse throw here, before anything is saved.
+        /// which InitializeCurrencyPage sets from the row index. Text that is not a number shows
+        /// the message and leaves the field as it was.
         /// </summary>
         public void EditRates_LostFocus(object sender, RoutedEventArgs e)
         {
             TextBox tbx = (TextBox)sender;
+            double value;
+            if (!double.TryParse(tbx.Text, out value))
+            {
+                MessageBox.Show("Please input valid number!", "Oops!", MessageBoxButton.OK);
+                return;
+            }
             if (tbx.Name == "textBox_0")
             {
                 USD = double.Parse(textBox[0].Text);
@@ -267,9 +274,12 @@ namespace Converter
         /// <summary>
         /// The save button writes the plain rate fields, not the boxes directly. A value typed into
         /// a box gets into the file only after that box's LostFocus has copied it into its field.
+        /// The application bar takes no focus, so the box that still has it is copied first.
         /// </summary>
         private void ApplicationBarIconButton_Click(object sender, EventArgs e)
         {
+            if (FocusManager.GetFocusedElement() is TextBox)
+                EditRates_LostFocus(FocusManager.GetFocusedElement(), null);
             using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
             {
                 // The old file is deleted first, so the FileMode.Create below starts from an empty
@@ -382,8 +392,8 @@ namespace Converter
                 {
                     // UpdateAll only starts the downloads; none of them has finished when it
                     // returns. The file written just below holds the underscored fields as they
-                    // are at that moment. Any that have not yet been received are still at their
-                    // default of 0. Each download callback then writes the file again with the
+                    // are at that moment. Any that have not yet been received still hold the
+                    // stored rates. Each download callback then writes the file again with the
                     // values it has so far.
                     UpdateAll();
 
@@ -486,6 +496,8 @@ namespace Converter
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
             NavigationService.GoBack();
+            // The page goes back itself, so the key's own going back is cancelled.
+            e.Cancel = true;
             base.OnBackKeyPress(e);
         }
 
@@ -505,7 +517,7 @@ namespace Converter
                 // the one just received.
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -591,9 +603,9 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    // The file is opened with FileMode.Open, so it must already exist. The update
-                    // button's save creates it before any reply arrives.
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    // FileMode.Create empties the file first, so a shorter text leaves no part
+                    // of the old one behind.
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -674,7 +686,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -756,7 +768,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -837,7 +849,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -918,7 +930,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -1000,7 +1012,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -1081,7 +1093,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -1161,7 +1173,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -1243,7 +1255,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -1324,7 +1336,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -1406,7 +1418,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -1487,7 +1499,7 @@ namespace Converter
 
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",
@@ -1570,7 +1582,7 @@ namespace Converter
  
                 using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Open, FileAccess.Write, userStore)))
+                    using (StreamWriter userStream = new StreamWriter(new IsolatedStorageFileStream("Converter\\rate.xml", FileMode.Create, FileAccess.Write, userStore)))
                     {
                         XDocument root = new XDocument(
                             new XElement("rates",

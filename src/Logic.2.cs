@@ -139,9 +139,9 @@ namespace Converter
                                     // Tag keeps a copy of the loaded text, separate from whatever
                                     // the user later types into Text.
                                     textBox[i].Tag = tmpElement.Value.ToString().Substring(3);
-                                    // `double.Parse` uses the current culture. If that culture's
-                                    // decimal separator is not ".", a stored value such as
-                                    // "6.47660004" will not parse as intended.
+                                    // `double.Parse` uses the current culture, which App sets to
+                                    // the invariant one, so a stored value such as "6.47660004"
+                                    // parses with its ".".
                                     rates[i] = double.Parse(tmpElement.Value.ToString().Substring(3));
                                 }
                             }

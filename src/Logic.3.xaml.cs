@@ -13,6 +13,8 @@ namespace Converter
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
             this.NavigationService.GoBack();
+            // The page goes back itself, so the key's own going back is cancelled.
+            e.Cancel = true;
             base.OnBackKeyPress(e);
         }
 

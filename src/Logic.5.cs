@@ -258,10 +258,10 @@ namespace Converter
                                         new XElement("name", "qt:"),
                                         new XElement("value", "908.0829843")),
                                     new XElement("bal", // Child #12. 
-                                        new XElement("name", "qt:"),
+                                        new XElement("name", "bal:"),
                                         new XElement("value", "219.9692483")),
                                     new XElement("floz", // Child #13.    
-                                        new XElement("name", "qt:"),
+                                        new XElement("name", "floz:"),
                                         new XElement("value", "35195.0797279"))));
                                 doc.Save(writefile);
                                 writefile.Dispose();

@@ -127,8 +127,8 @@ namespace Converter
                             // Tag keeps the loaded text apart from Text, which the user can edit.
                             textBox[i].Tag = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
                             // Double.Parse uses the current culture's number format and throws
-                            // FormatException on text that is not a number. The file's decimal
-                            // separator must therefore match the phone's culture.
+                            // FormatException on text that is not a number. App sets that culture
+                            // to the invariant one, whose decimal separator the file uses.
                             volumes[i] = Double.Parse(balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1));
                         }
                         // Disposing the reader also closes the stream it wraps. The extra Dispose

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -28,6 +29,22 @@ namespace Converter.Tests
             Assert.StartsWith("=== /Logic.xaml?para=" + category + " ===", screen);
             Assert.Equal(expectedA, Phone.Box(screen, rowA));
             Assert.Equal(expectedB, Phone.Box(screen, rowB));
+        }
+
+        [Fact]
+        public void ARegionWithADecimalCommaConvertsTheSame()
+        {
+            Environment.SetEnvironmentVariable("PHONE_REGION", "de-DE");
+            try
+            {
+                string screen = Phone.LastScreen(Phone.Run("tap img_Currency", "type textBox_4 1", "tap btn_4"));
+
+                Assert.Equal("1.428", Phone.Box(screen, 0));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PHONE_REGION", null);
+            }
         }
 
         [Fact]

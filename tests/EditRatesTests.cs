@@ -24,10 +24,12 @@ namespace Converter.Tests
         [Fact]
         public void ASavedRateIsStoredAndUsedByTheCurrencyPage()
         {
-            string output = Phone.Run("tap img_Currency", "appbar edit", "type textBox_1 7.5", "appbar save", "ok", "type textBox_1 15", "tap btn_1");
+            string output = Phone.Run("tap img_Currency", "appbar edit", "type textBox_2 x", "ok", "type textBox_1 7.5", "appbar save", "ok", "type textBox_1 15", "tap btn_1");
 
+            Assert.Contains("> type textBox_2 x\n[message: Oops!] Please input valid number! (ok)\n", output);
             Assert.Contains("> appbar save\n[message: Promot] The rates has updated! (ok)\n> ok\n=== /Logic.xaml?para=Currency ===", output);
             Assert.Equal("7.5", StoredRate("CNY"));
+            Assert.Equal("7.7868278", StoredRate("HKD"));
             Assert.Equal("2", Phone.Box(Phone.LastScreen(output), 0));
         }
 
@@ -52,6 +54,11 @@ namespace Converter.Tests
             {
                 string address = service.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
                 WebRequest.DefaultWebProxy = new WebProxy(address);
+
+                // Answered before the rates arrive: the stored ones stay.
+                Phone.Run("tap img_Currency");
+                Phone.EditStoredFile("Converter\\rate.xml", rates => rates.Element("CNY").Element("value").Value = "7.5");
+                Assert.Equal("7.5", Phone.Box(Phone.LastScreen(Phone.Run("tap img_Currency", "appbar edit", "appbar update", "ok", "ok")), 1));
 
                 string output = Phone.Run("tap img_Currency", "appbar edit", "appbar update", "ok", "wait", "ok");
 

@@ -117,4 +117,9 @@ namespace System.Windows.Input
     public class MouseButtonEventArgs : RoutedEventArgs
     {
     }
+
+    public static class FocusManager
+    {
+        public static object GetFocusedElement() => Microsoft.Phone.Device.Current?.Focused;
+    }
 }

@@ -44,6 +44,9 @@ namespace Microsoft.Phone
 
         private PhoneApplicationFrame Frame => app.Frame;
 
+        // The control that has the focus.
+        internal Control Focused => focused;
+
         private PhoneApplicationPage Page => Frame.Content as PhoneApplicationPage;
 
         public static void Run(Application app, string startPage)
@@ -62,8 +65,8 @@ namespace Microsoft.Phone
             CultureInfo culture = CultureInfo.CurrentCulture;
             Current = new Device(app, input, output, echo);
             SynchronizationContext.SetSynchronizationContext(Current.ui);
-            // The phone's region setting.
-            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
+            // The phone's region setting: PHONE_REGION, or en-US.
+            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo(Environment.GetEnvironmentVariable("PHONE_REGION") ?? "en-US");
             try
             {
                 Current.Start(startPage);
