@@ -278,8 +278,9 @@ namespace Converter
         /// </summary>
         private void ApplicationBarIconButton_Click(object sender, EventArgs e)
         {
-            if (FocusManager.GetFocusedElement() is TextBox)
-                EditRates_LostFocus(FocusManager.GetFocusedElement(), null);
+            object focused = FocusManager.GetFocusedElement();
+            if (focused is TextBox)
+                EditRates_LostFocus(focused, null);
             using (IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication())
             {
                 // The old file is deleted first, so the FileMode.Create below starts from an empty
