@@ -157,11 +157,11 @@ namespace Converter
                         // entry stored as name "USD" and value "1" reads as "USD1". Cutting the
                         // first three characters leaves only the number, which relies on every
                         // name being a three-letter code.
-                        textBox[i].Text = xe.Value.ToString().Substring(3);
+                        textBox[i].Text = xe.Value.Substring(3);
                         // The Tag keeps the text as it was loaded, next to the Text the user may
                         // change.
-                        textBox[i].Tag = xe.Value.ToString().Substring(3);
-                        rates[i] = double.Parse(xe.Value.ToString().Substring(3));
+                        textBox[i].Tag = xe.Value.Substring(3);
+                        rates[i] = double.Parse(xe.Value.Substring(3));
                     }
                     sr.Dispose();
                     userStream.Dispose();
@@ -468,7 +468,7 @@ namespace Converter
                 else
                 {
                     // When no network is found, nothing is written and the page stays open.
-                    MessageBoxResult result3 = MessageBox.Show("The network is not available！", "Oops", MessageBoxButton.OK);
+                    MessageBox.Show("The network is not available！", "Oops", MessageBoxButton.OK);
                 }
             }
         }

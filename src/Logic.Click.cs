@@ -28,7 +28,7 @@ namespace Converter
             // box differ. A name shorter than four characters makes Substring throw
             // ArgumentOutOfRangeException. Anything after the prefix that is not an integer makes
             // int.Parse throw FormatException. Neither exception is caught here.
-            bool validate = ValidateInput(int.Parse(button.Name.ToString().Substring(4)));
+            bool validate = ValidateInput(int.Parse(button.Name.Substring(4)));
             // Validation must stay ahead of every double.Parse below, since none of those parses
             // has a guard of its own. If a parse still throws partway through a case, the boxes
             // already assigned keep their new text and the rest keep their old text. The update is

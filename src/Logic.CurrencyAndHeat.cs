@@ -129,20 +129,20 @@ namespace Converter
                                     // `Element` returns null when no child has this name, and the
                                     // `.Value` access below would then throw
                                     // NullReferenceException.
-                                    XElement tmpElement = info.Element(ratesName[i].ToString());
+                                    XElement tmpElement = info.Element(ratesName[i]);
                                     // An element's Value joins the text of all its children, so
                                     // `<CNY><name>CNY</name><value>6.47660004</value></CNY>` gives
                                     // "CNY6.47660004". `Substring(3)` drops the first three
                                     // characters, giving "6.47660004". This relies on every name
                                     // being exactly three characters long.
-                                    textBox[i].Text = tmpElement.Value.ToString().Substring(3);
+                                    textBox[i].Text = tmpElement.Value.Substring(3);
                                     // Tag keeps a copy of the loaded text, separate from whatever
                                     // the user later types into Text.
-                                    textBox[i].Tag = tmpElement.Value.ToString().Substring(3);
+                                    textBox[i].Tag = tmpElement.Value.Substring(3);
                                     // `double.Parse` uses the current culture, which App sets to
                                     // the invariant one, so a stored value such as "6.47660004"
                                     // parses with its ".".
-                                    rates[i] = double.Parse(tmpElement.Value.ToString().Substring(3));
+                                    rates[i] = double.Parse(tmpElement.Value.Substring(3));
                                 }
                             }
                         }
@@ -299,10 +299,10 @@ namespace Converter
                                 {
                                     // The file read back here is the one just written with the
                                     // defaults, so every row shows the default rate.
-                                    XElement tmpElement = info.Element(ratesName[i].ToString());
-                                    textBox[i].Text = tmpElement.Value.ToString().Substring(3);
-                                    textBox[i].Tag = tmpElement.Value.ToString().Substring(3);
-                                    rates[i] = double.Parse(tmpElement.Value.ToString().Substring(3));
+                                    XElement tmpElement = info.Element(ratesName[i]);
+                                    textBox[i].Text = tmpElement.Value.Substring(3);
+                                    textBox[i].Tag = tmpElement.Value.Substring(3);
+                                    rates[i] = double.Parse(tmpElement.Value.Substring(3));
                                 }
                             }
                         }
@@ -356,10 +356,10 @@ namespace Converter
 
                         if (info.Name.LocalName != null)
                         {
-                            XElement tmpElement = info.Element(ratesName[i].ToString());
+                            XElement tmpElement = info.Element(ratesName[i]);
                             // This uses the same three-character name prefix as the page builder:
                             // "USD1" becomes "1".
-                            if(tmpElement.Value.ToString().Substring(3)=="0")
+                            if(tmpElement.Value.Substring(3)=="0")
                             {
                                 returnValue=false;
                             }
@@ -456,17 +456,17 @@ namespace Converter
 
                             if (info.Name.LocalName != null)
                             {
-                                XElement tmpElement = info.Element(heatName[i].ToString());
+                                XElement tmpElement = info.Element(heatName[i]);
                                 // This uses the text after the last ":" in the element's joined
                                 // child text, so the unit name may be any length. If there is no
                                 // ":", LastIndexOf returns -1, -1 + 1 = 0, and the whole joined
                                 // string is used.
-                                textBox[i].Text = tmpElement.Value.ToString().Substring(tmpElement.Value.ToString().LastIndexOf(":") + 1);
-                                textBox[i].Tag = tmpElement.Value.ToString().Substring(tmpElement.Value.ToString().LastIndexOf(":") + 1);
+                                textBox[i].Text = tmpElement.Value.Substring(tmpElement.Value.LastIndexOf(":") + 1);
+                                textBox[i].Tag = tmpElement.Value.Substring(tmpElement.Value.LastIndexOf(":") + 1);
                                 // This parse uses the current culture, like the currency rates,
                                 // and throws FormatException if the text after the ":" is not a
                                 // number.
-                                heats[i] = double.Parse(tmpElement.Value.ToString().Substring(tmpElement.Value.ToString().LastIndexOf(":") + 1));
+                                heats[i] = double.Parse(tmpElement.Value.Substring(tmpElement.Value.LastIndexOf(":") + 1));
                             }
                         }
                     }

@@ -118,18 +118,18 @@ namespace Converter
                             // Element returns null when the root has no child named volumeName[i].
                             // Reading .Value then throws, so the file needs one element per row,
                             // up to count.
-                            XElement balance = Text.Element(volumeName[i].ToString());
+                            XElement balance = Text.Element(volumeName[i]);
                             // The stored value is whatever follows the last ':' in the element
                             // text. For example, "m3:1.5" gives "1.5". If there is no colon,
                             // LastIndexOf returns -1, so the start becomes 0 and the whole text is
                             // used.
-                            textBox[i].Text = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
+                            textBox[i].Text = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
                             // Tag keeps the loaded text apart from Text, which the user can edit.
-                            textBox[i].Tag = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
+                            textBox[i].Tag = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
                             // Double.Parse uses the current culture's number format and throws
                             // FormatException on text that is not a number. App sets that culture
                             // to the invariant one, whose decimal separator the file uses.
-                            volumes[i] = Double.Parse(balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1));
+                            volumes[i] = Double.Parse(balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1));
                         }
                         // Disposing the reader also closes the stream it wraps. The extra Dispose
                         // calls here and at the end of the using block have no further effect.
@@ -256,12 +256,12 @@ namespace Converter
                         {
                             // Each row needs a matching child element. A missing one makes .Value
                             // throw.
-                            XElement balance = Text.Element(pressureName[i].ToString());
-                            textBox[i].Text = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
-                            textBox[i].Tag = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
+                            XElement balance = Text.Element(pressureName[i]);
+                            textBox[i].Text = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
+                            textBox[i].Tag = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
                             // The text after the last ':' is parsed with the current culture and
                             // throws if it is not a number.
-                            pressures[i] = Double.Parse(balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1));
+                            pressures[i] = Double.Parse(balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1));
                         }
                         inputXML.Dispose();
                         outputStreamXML.Dispose();
@@ -356,12 +356,12 @@ namespace Converter
                         {
                             // Each row needs a matching child element. A missing one makes .Value
                             // throw.
-                            XElement balance = Text.Element(temperatureName[i].ToString());
-                            textBox[i].Text = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
-                            textBox[i].Tag = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
+                            XElement balance = Text.Element(temperatureName[i]);
+                            textBox[i].Text = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
+                            textBox[i].Tag = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
                             // Temperatures can be negative, and Double.Parse accepts a leading
                             // minus in the current culture's format.
-                            temperatures[i] = Double.Parse(balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1));
+                            temperatures[i] = Double.Parse(balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1));
                         }
                         inputXML.Dispose();
                         outputStreamXML.Dispose();
@@ -470,12 +470,12 @@ namespace Converter
                         {
                             // Each row needs a matching child element. A missing one makes .Value
                             // throw.
-                            XElement balance = Text.Element(weightName[i].ToString());
-                            textBox[i].Text = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
-                            textBox[i].Tag = balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1);
+                            XElement balance = Text.Element(weightName[i]);
+                            textBox[i].Text = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
+                            textBox[i].Tag = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
                             // The text after the last ':' is parsed with the current culture and
                             // throws if it is not a number.
-                            weights[i] = Double.Parse(balance.Value.ToString().Substring((balance.Value.ToString().LastIndexOf(":")) + 1));
+                            weights[i] = Double.Parse(balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1));
                         }
                         inputXML.Dispose();
                         outputStreamXML.Dispose();

@@ -69,11 +69,11 @@ namespace Converter
             {
                    // Indexing "para" throws if the query string has other keys but no "para";
                    // every navigation that passes any parameter must include it.
-                   para = NavigationContext.QueryString["para"].ToString();
+                   para = NavigationContext.QueryString["para"];
                    if (NavigationContext.QueryString.ContainsKey("reload"))
                    {
                        // reload is stored here but is not read anywhere in this page's shown code.
-                       reload = NavigationContext.QueryString["reload"].ToString();
+                       reload = NavigationContext.QueryString["reload"];
                    }
             }
 
@@ -240,18 +240,18 @@ namespace Converter
                         {
                             // Each unit is a child element named after its entry in lengthName; if
                             // one is missing, Element returns null and the next line throws.
-                            XElement data = xmlFiles.Element(lengthName[i].ToString());
+                            XElement data = xmlFiles.Element(lengthName[i]);
                             // The stored value is the text after the last colon, for example
                             // "km:1.5" gives "1.5"; with no colon LastIndexOf returns -1 and the
                             // whole value is used.
-                            textBox[i].Text = data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1);
+                            textBox[i].Text = data.Value.Substring(data.Value.LastIndexOf(":") + 1);
                             // Tag keeps the saved text next to the editable Text, so the value
                             // loaded from storage is still available after the user edits the box.
-                            textBox[i].Tag = data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1);
+                            textBox[i].Tag = data.Value.Substring(data.Value.LastIndexOf(":") + 1);
                             // double.Parse uses the current culture, so a value saved with a
                             // different decimal separator, or an empty value, throws here and
                             // stops the page from building.
-                            lengthes[i] = double.Parse(data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1));
+                            lengthes[i] = double.Parse(data.Value.Substring(data.Value.LastIndexOf(":") + 1));
                         }
                     }
                 }
@@ -362,10 +362,10 @@ namespace Converter
                         if (xmlFiles.Name.LocalName != null)
                         {
                             // Power values are looked up by powerName, not by the displayed label.
-                            XElement data = xmlFiles.Element(powerName[i].ToString());
-                            textBox[i].Text = data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1);
-                            textBox[i].Tag = data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1);
-                            powers[i] = double.Parse(data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1));
+                            XElement data = xmlFiles.Element(powerName[i]);
+                            textBox[i].Text = data.Value.Substring(data.Value.LastIndexOf(":") + 1);
+                            textBox[i].Tag = data.Value.Substring(data.Value.LastIndexOf(":") + 1);
+                            powers[i] = double.Parse(data.Value.Substring(data.Value.LastIndexOf(":") + 1));
                         }
                     }
                 }
@@ -471,10 +471,10 @@ namespace Converter
                         {
                             // Area values are looked up by areaName; a missing element makes data
                             // null and the next line throws.
-                            XElement data = xmlFiles.Element(areaName[i].ToString());
-                            textBox[i].Text = data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1);
-                            textBox[i].Tag = data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1);
-                            areas[i] = double.Parse(data.Value.ToString().Substring(data.Value.ToString().LastIndexOf(":") + 1));
+                            XElement data = xmlFiles.Element(areaName[i]);
+                            textBox[i].Text = data.Value.Substring(data.Value.LastIndexOf(":") + 1);
+                            textBox[i].Tag = data.Value.Substring(data.Value.LastIndexOf(":") + 1);
+                            areas[i] = double.Parse(data.Value.Substring(data.Value.LastIndexOf(":") + 1));
                         }
                     }
                 }
