@@ -50,7 +50,7 @@ namespace Converter
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
             stackPanel.Children.Clear();
-            InitializeCurrencyPage(14);
+            InitializeCurrencyPage(ratesName.Length);
             base.OnNavigatedTo(e);
         }
 

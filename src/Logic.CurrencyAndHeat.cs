@@ -332,7 +332,7 @@ namespace Converter
             }
         }
         /// <summary>
-        /// Returns false if any of the first 14 rates is stored exactly as the text "0". A value
+        /// Returns false if any of the rates is stored exactly as the text "0". A value
         /// written as "0.0" or "00" still counts as valid, so a zero rate like that passes this
         /// check.
         /// </summary>
@@ -340,9 +340,9 @@ namespace Converter
         {
             bool returnValue=true;
 
-            // The loop is fixed at 14, so rate.xml must hold an element for each of the first 14
-            // names in `ratesName`. A missing element throws NullReferenceException.
-            for (int i = 0; i < 14; i++)
+            // rate.xml must hold an element for each name in `ratesName`. A missing element throws
+            // NullReferenceException.
+            for (int i = 0; i < ratesName.Length; i++)
             {
                 using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
                 {

@@ -18,51 +18,51 @@ namespace Converter
         {
             if (para == "Length")
             {
-                // The loop bound must match the number of units shown for this category, and
-                // textBox must hold at least that many entries or indexing throws.
-                for (int j = 0; j < 12; j++)
+                // The loop bound is the category's unit count, and textBox must hold at least
+                // that many entries or indexing throws.
+                for (int j = 0; j < lengthName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
             }
             if (para == "Power")
             {
-                for (int j = 0; j < 10; j++)
+                for (int j = 0; j < powerName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
             }
             if (para == "Area")
             {
-                for (int j = 0; j < 11; j++)
+                for (int j = 0; j < areaName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
             }
             if (para == "Volume")
             {
-                for (int j = 0; j < 13; j++)
+                for (int j = 0; j < volumeName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
             }
             if (para == "Pressure")
             {
-                for (int j = 0; j < 13; j++)
+                for (int j = 0; j < pressureName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
             }
             if (para == "Temperature")
             {
-                for (int j = 0; j < 5; j++)
+                for (int j = 0; j < temperatureName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
             }
             if (para == "Weight")
             {
-                for (int j = 0; j < 9; j++)
+                for (int j = 0; j < weightName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
@@ -70,14 +70,14 @@ namespace Converter
             if (para == "Currency")
             {
                 // Currency uses the most fields here (14), so textBox needs at least 14 entries.
-                for (int j = 0; j < 14; j++)
+                for (int j = 0; j < ratesName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
             }
             if (para == "Heat")
             {
-                for (int j = 0; j < 8; j++)
+                for (int j = 0; j < heatName.Length; j++)
                 {
                     textBox[j].Text = "";
                 }
