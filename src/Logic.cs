@@ -107,34 +107,34 @@ namespace Converter
                 {
                     // FileMode.Open requires Converter\volume.xml to exist already in isolated
                     // storage; if it is missing, OpenFile throws and the page is not built.
-                    IsolatedStorageFileStream outputStreamXML = isoFILE.OpenFile("Converter\\volume.xml", FileMode.Open);
-                    using (StreamReader inputXML = new StreamReader(outputStreamXML))
+                    IsolatedStorageFileStream inputStreamXML = isoFILE.OpenFile("Converter\\volume.xml", FileMode.Open);
+                    using (StreamReader inputXML = new StreamReader(inputStreamXML))
                     {
                         // The whole file is read and parsed again for every row, so a page with
                         // count rows parses it count times.
-                        XElement Text = XElement.Parse(inputXML.ReadToEnd());
-                        if (Text.Name.LocalName != null)
+                        XElement root = XElement.Parse(inputXML.ReadToEnd());
+                        if (root.Name.LocalName != null)
                         {
                             // Element returns null when the root has no child named volumeName[i].
                             // Reading .Value then throws, so the file needs one element per row,
                             // up to count.
-                            XElement balance = Text.Element(volumeName[i]);
+                            XElement unit = root.Element(volumeName[i]);
                             // The stored value is whatever follows the last ':' in the element
                             // text. For example, "m3:1.5" gives "1.5". If there is no colon,
                             // LastIndexOf returns -1, so the start becomes 0 and the whole text is
                             // used.
-                            textBox[i].Text = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
+                            textBox[i].Text = unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1);
                             // Tag keeps the loaded text apart from Text, which the user can edit.
-                            textBox[i].Tag = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
+                            textBox[i].Tag = unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1);
                             // Double.Parse uses the current culture's number format and throws
                             // FormatException on text that is not a number. App sets that culture
                             // to the invariant one, whose decimal separator the file uses.
-                            volumes[i] = Double.Parse(balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1));
+                            volumes[i] = Double.Parse(unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1));
                         }
                         // Disposing the reader also closes the stream it wraps. The extra Dispose
                         // calls here and at the end of the using block have no further effect.
                         inputXML.Dispose();
-                        outputStreamXML.Dispose();
+                        inputStreamXML.Dispose();
                     }
                 }
 
@@ -247,24 +247,24 @@ namespace Converter
                 using (IsolatedStorageFile isoFILE = IsolatedStorageFile.GetUserStoreForApplication())
                 {
                     // Converter\pressure.xml must exist, or OpenFile throws.
-                    IsolatedStorageFileStream outputStreamXML = isoFILE.OpenFile("Converter\\pressure.xml", FileMode.Open);
+                    IsolatedStorageFileStream inputStreamXML = isoFILE.OpenFile("Converter\\pressure.xml", FileMode.Open);
 
-                    using (StreamReader inputXML = new StreamReader(outputStreamXML))
+                    using (StreamReader inputXML = new StreamReader(inputStreamXML))
                     {
-                        XElement Text = XElement.Parse(inputXML.ReadToEnd());
-                        if (Text.Name.LocalName != null)
+                        XElement root = XElement.Parse(inputXML.ReadToEnd());
+                        if (root.Name.LocalName != null)
                         {
                             // Each row needs a matching child element. A missing one makes .Value
                             // throw.
-                            XElement balance = Text.Element(pressureName[i]);
-                            textBox[i].Text = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
-                            textBox[i].Tag = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
+                            XElement unit = root.Element(pressureName[i]);
+                            textBox[i].Text = unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1);
+                            textBox[i].Tag = unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1);
                             // The text after the last ':' is parsed with the current culture and
                             // throws if it is not a number.
-                            pressures[i] = Double.Parse(balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1));
+                            pressures[i] = Double.Parse(unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1));
                         }
                         inputXML.Dispose();
-                        outputStreamXML.Dispose();
+                        inputStreamXML.Dispose();
                     }
                 }
                 textBox[i].GotFocus += new RoutedEventHandler(Logic_GotFocus);
@@ -347,24 +347,24 @@ namespace Converter
                 using (IsolatedStorageFile isoFILE = IsolatedStorageFile.GetUserStoreForApplication())
                 {
                     // Converter\temperature.xml must exist, or OpenFile throws.
-                    IsolatedStorageFileStream outputStreamXML = isoFILE.OpenFile("Converter\\temperature.xml", FileMode.Open);
+                    IsolatedStorageFileStream inputStreamXML = isoFILE.OpenFile("Converter\\temperature.xml", FileMode.Open);
 
-                    using (StreamReader inputXML = new StreamReader(outputStreamXML))
+                    using (StreamReader inputXML = new StreamReader(inputStreamXML))
                     {
-                        XElement Text = XElement.Parse(inputXML.ReadToEnd());
-                        if (Text.Name.LocalName != null)
+                        XElement root = XElement.Parse(inputXML.ReadToEnd());
+                        if (root.Name.LocalName != null)
                         {
                             // Each row needs a matching child element. A missing one makes .Value
                             // throw.
-                            XElement balance = Text.Element(temperatureName[i]);
-                            textBox[i].Text = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
-                            textBox[i].Tag = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
+                            XElement unit = root.Element(temperatureName[i]);
+                            textBox[i].Text = unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1);
+                            textBox[i].Tag = unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1);
                             // Temperatures can be negative, and Double.Parse accepts a leading
                             // minus in the current culture's format.
-                            temperatures[i] = Double.Parse(balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1));
+                            temperatures[i] = Double.Parse(unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1));
                         }
                         inputXML.Dispose();
-                        outputStreamXML.Dispose();
+                        inputStreamXML.Dispose();
                     }
                 }
 
@@ -461,24 +461,24 @@ namespace Converter
                 using (IsolatedStorageFile isoFILE = IsolatedStorageFile.GetUserStoreForApplication())
                 {
                     // Converter\weight.xml must exist, or OpenFile throws.
-                    IsolatedStorageFileStream outputStreamXML = isoFILE.OpenFile("Converter\\weight.xml", FileMode.Open);
+                    IsolatedStorageFileStream inputStreamXML = isoFILE.OpenFile("Converter\\weight.xml", FileMode.Open);
 
-                    using (StreamReader inputXML = new StreamReader(outputStreamXML))
+                    using (StreamReader inputXML = new StreamReader(inputStreamXML))
                     {
-                        XElement Text = XElement.Parse(inputXML.ReadToEnd());
-                        if (Text.Name.LocalName != null)
+                        XElement root = XElement.Parse(inputXML.ReadToEnd());
+                        if (root.Name.LocalName != null)
                         {
                             // Each row needs a matching child element. A missing one makes .Value
                             // throw.
-                            XElement balance = Text.Element(weightName[i]);
-                            textBox[i].Text = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
-                            textBox[i].Tag = balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1);
+                            XElement unit = root.Element(weightName[i]);
+                            textBox[i].Text = unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1);
+                            textBox[i].Tag = unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1);
                             // The text after the last ':' is parsed with the current culture and
                             // throws if it is not a number.
-                            weights[i] = Double.Parse(balance.Value.Substring((balance.Value.LastIndexOf(":")) + 1));
+                            weights[i] = Double.Parse(unit.Value.Substring((unit.Value.LastIndexOf(":")) + 1));
                         }
                         inputXML.Dispose();
-                        outputStreamXML.Dispose();
+                        inputStreamXML.Dispose();
                     }
                 }
 
