@@ -63,38 +63,38 @@ namespace Converter
         }
 
         /// <summary>
-        /// Each numbered button opens one fixed external page in the phone browser. The app is put
+        /// Each of these buttons opens one fixed external page in the phone browser. The app is put
         /// in the background, and returning brings the user back to this page.
         /// </summary>
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void Photos_Click(object sender, RoutedEventArgs e)
         {
             WebBrowserTask web = new WebBrowserTask();
             web.URL = "http://www.flickr.com/photos/vendor/";
             web.Show();
         }
 
-        private void button2_Click(object sender, RoutedEventArgs e)
+        private void Feed_Click(object sender, RoutedEventArgs e)
         {
             WebBrowserTask web = new WebBrowserTask();
             web.URL = "http://feeds.feedburner.com/vendor";
             web.Show();
         }
 
-        private void button3_Click(object sender, RoutedEventArgs e)
+        private void Videos_Click(object sender, RoutedEventArgs e)
         {
             WebBrowserTask web = new WebBrowserTask();
             web.URL = "http://www.youtube.com/user/vendor";
             web.Show();
         }
 
-        private void button4_Click(object sender, RoutedEventArgs e)
+        private void Facebook_Click(object sender, RoutedEventArgs e)
         {
             WebBrowserTask web = new WebBrowserTask();
             web.URL = "http://www.facebook.com/pages/Vendor/000000000";
             web.Show();
         }
 
-        private void button5_Click(object sender, RoutedEventArgs e)
+        private void Twitter_Click(object sender, RoutedEventArgs e)
         {
             WebBrowserTask web = new WebBrowserTask();
             web.URL = "http://www.twitter.com/vendor";
@@ -102,8 +102,8 @@ namespace Converter
         }
 
         /// <summary>
-        /// GoBack needs an entry in the back stack. In the code shown, this page is only reached by
-        /// navigating from the home screen, so one is always there.
+        /// GoBack needs an entry in the back stack. This page is only reached by navigating from
+        /// the home screen, so one is always there.
         /// </summary>
         private void back_Click(object sender, RoutedEventArgs e)
         {

@@ -72,7 +72,7 @@ namespace Converter
                    para = NavigationContext.QueryString["para"];
                    if (NavigationContext.QueryString.ContainsKey("reload"))
                    {
-                       // reload is stored here but is not read anywhere in this page's shown code.
+                       // reload is stored here but is not read anywhere.
                        reload = NavigationContext.QueryString["reload"];
                    }
             }
