@@ -109,7 +109,7 @@ namespace Converter
                         textBox[11].Text = StringFormat((double.Parse(textBox[1].Text) * lengthes[11] / lengthes[1]).ToString("n3"));
                         break;
                     case "btn_2":
-                        // For btn_2, boxes 0 and 1 use the raw entry. Line 60 then rewrites box 2,
+                        // For btn_2, boxes 0 and 1 use the raw entry. Box 2 is then rewritten,
                         // and boxes 3 to 11 use that rewritten text.
                         textBox[0].Text = StringFormat((double.Parse(textBox[2].Text) * lengthes[0] / lengthes[2]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[2].Text) * lengthes[1] / lengthes[2]).ToString("n3"));
@@ -126,7 +126,7 @@ namespace Converter
                         break;
                     case "btn_3":
                         // For btn_3, boxes 0 to 2 use the raw entry, and boxes 4 to 11 use the
-                        // text written back on line 75.
+                        // text written back to box 3.
                         textBox[0].Text = StringFormat((double.Parse(textBox[3].Text) * lengthes[0] / lengthes[3]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[3].Text) * lengthes[1] / lengthes[3]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[3].Text) * lengthes[2] / lengthes[3]).ToString("n3"));
@@ -142,7 +142,7 @@ namespace Converter
                         break;
                     case "btn_4":
                         // For btn_4, boxes 0 to 3 use the raw entry, and boxes 5 to 11 use the
-                        // text written back on line 90.
+                        // text written back to box 4.
                         textBox[0].Text = StringFormat((double.Parse(textBox[4].Text) * lengthes[0] / lengthes[4]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[4].Text) * lengthes[1] / lengthes[4]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[4].Text) * lengthes[2] / lengthes[4]).ToString("n3"));
@@ -158,7 +158,7 @@ namespace Converter
                         break;
                     case "btn_5":
                         // For btn_5, boxes 0 to 4 use the raw entry, and boxes 6 to 11 use the
-                        // text written back on line 105.
+                        // text written back to box 5.
                         textBox[0].Text = StringFormat((double.Parse(textBox[5].Text) * lengthes[0] / lengthes[5]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[5].Text) * lengthes[1] / lengthes[5]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[5].Text) * lengthes[2] / lengthes[5]).ToString("n3"));
@@ -174,7 +174,7 @@ namespace Converter
                         break;
                     case "btn_6":
                         // For btn_6, boxes 0 to 5 use the raw entry, and boxes 7 to 11 use the
-                        // text written back on line 120.
+                        // text written back to box 6.
                         textBox[0].Text = StringFormat((double.Parse(textBox[6].Text) * lengthes[0] / lengthes[6]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[6].Text) * lengthes[1] / lengthes[6]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[6].Text) * lengthes[2] / lengthes[6]).ToString("n3"));
@@ -190,7 +190,7 @@ namespace Converter
                         break;
                     case "btn_7":
                         // For btn_7, boxes 0 to 6 use the raw entry, and boxes 8 to 11 use the
-                        // text written back on line 135.
+                        // text written back to box 7.
                         textBox[0].Text = StringFormat((double.Parse(textBox[7].Text) * lengthes[0] / lengthes[7]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[7].Text) * lengthes[1] / lengthes[7]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[7].Text) * lengthes[2] / lengthes[7]).ToString("n3"));
@@ -206,7 +206,7 @@ namespace Converter
                         break;
                     case "btn_8":
                         // For btn_8, boxes 0 to 7 use the raw entry, and boxes 9 to 11 use the
-                        // text written back on line 150.
+                        // text written back to box 8.
                         textBox[0].Text = StringFormat((double.Parse(textBox[8].Text) * lengthes[0] / lengthes[8]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[8].Text) * lengthes[1] / lengthes[8]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[8].Text) * lengthes[2] / lengthes[8]).ToString("n3"));
@@ -222,7 +222,7 @@ namespace Converter
                         break;
                     case "btn_9":
                         // For btn_9, boxes 0 to 8 use the raw entry, and boxes 10 and 11 use the
-                        // text written back on line 165.
+                        // text written back to box 9.
                         textBox[0].Text = StringFormat((double.Parse(textBox[9].Text) * lengthes[0] / lengthes[9]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[9].Text) * lengthes[1] / lengthes[9]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[9].Text) * lengthes[2] / lengthes[9]).ToString("n3"));
@@ -238,7 +238,7 @@ namespace Converter
                         break;
                     case "btn_10":
                         // For btn_10, boxes 0 to 9 use the raw entry, and only box 11 uses the
-                        // text written back on line 180.
+                        // text written back to box 10.
                         textBox[0].Text = StringFormat((double.Parse(textBox[10].Text) * lengthes[0] / lengthes[10]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[10].Text) * lengthes[1] / lengthes[10]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[10].Text) * lengthes[2] / lengthes[10]).ToString("n3"));
@@ -344,7 +344,7 @@ namespace Converter
                         break;
                     case "btn_5":
                         // For btn_5, boxes 0 to 4 use the raw entry, and boxes 6 to 9 use the text
-                        // written back on line 268.
+                        // written back to box 5.
                         textBox[0].Text = StringFormat((double.Parse(textBox[5].Text) * powers[0] / powers[5]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[5].Text) * powers[1] / powers[5]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[5].Text) * powers[2] / powers[5]).ToString("n3"));
@@ -394,7 +394,7 @@ namespace Converter
                         break;
                     case "btn_9":
                         // For the last power unit, boxes 0 to 8 are all computed from the raw
-                        // entry before line 320 reformats the source box.
+                        // entry before the source box is reformatted.
                         textBox[0].Text = StringFormat((double.Parse(textBox[9].Text) * powers[0] / powers[9]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[9].Text) * powers[1] / powers[9]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[9].Text) * powers[2] / powers[9]).ToString("n3"));
@@ -483,7 +483,7 @@ namespace Converter
                         break;
                     case "btn_5":
                         // For btn_5, boxes 0 to 4 use the raw entry, and boxes 6 to 10 use the
-                        // text written back on line 398.
+                        // text written back to box 5.
                         textBox[0].Text = StringFormat((double.Parse(textBox[5].Text) * areas[0] / areas[5]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[5].Text) * areas[1] / areas[5]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[5].Text) * areas[2] / areas[5]).ToString("n3"));
@@ -550,7 +550,7 @@ namespace Converter
                         break;
                     case "btn_10":
                         // For the last area unit, boxes 0 to 9 are computed from the raw entry
-                        // before line 468 reformats the source box.
+                        // before the source box is reformatted.
                         textBox[0].Text = StringFormat((double.Parse(textBox[10].Text) * areas[0] / areas[10]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[10].Text) * areas[1] / areas[10]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[10].Text) * areas[2] / areas[10]).ToString("n3"));
@@ -665,7 +665,7 @@ namespace Converter
                         break;
                     case "btn_6":
                         // For btn_6, boxes 0 to 5 use the raw entry, and boxes 7 to 12 use the
-                        // text written back on line 572.
+                        // text written back to box 6.
                         textBox[0].Text = StringFormat((double.Parse(textBox[6].Text) * volumes[0] / volumes[6]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[6].Text) * volumes[1] / volumes[6]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[6].Text) * volumes[2] / volumes[6]).ToString("n3"));
@@ -757,7 +757,7 @@ namespace Converter
                         break;
                     case "btn_12":
                         // For the last volume unit, boxes 0 to 11 are computed from the raw entry
-                        // before line 668 reformats the source box.
+                        // before the source box is reformatted.
                         textBox[0].Text = StringFormat((double.Parse(textBox[12].Text) * volumes[0] / volumes[12]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[12].Text) * volumes[1] / volumes[12]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[12].Text) * volumes[2] / volumes[12]).ToString("n3"));
@@ -877,7 +877,7 @@ namespace Converter
                         break;
                     case "btn_6":
                         // For btn_6, boxes 0 to 5 use the raw entry, and boxes 7 to 12 use the
-                        // text written back on line 772.
+                        // text written back to box 6.
                         textBox[0].Text = StringFormat((double.Parse(textBox[6].Text) * pressures[0] / pressures[6]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[6].Text) * pressures[1] / pressures[6]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[6].Text) * pressures[2] / pressures[6]).ToString("n3"));
@@ -969,7 +969,7 @@ namespace Converter
                         break;
                     case "btn_12":
                         // For the last pressure unit, boxes 0 to 11 are computed from the raw
-                        // entry before line 868 reformats the source box.
+                        // entry before the source box is reformatted.
                         textBox[0].Text = StringFormat((double.Parse(textBox[12].Text) * pressures[0] / pressures[12]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[12].Text) * pressures[1] / pressures[12]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[12].Text) * pressures[2] / pressures[12]).ToString("n3"));
@@ -1015,9 +1015,9 @@ namespace Converter
                         break;
                     case "btn_1":
 
-                            // Box 0 is written first because lines 886 to 888 read box 0, not box
-                            // 1. This line is the inverse of the Fahrenheit relation: 212 gives
-                            // (212 − 32) ÷ 1.8 = 100. Box 0 already holds the three-decimal text
+                            // Box 0 is written first because the Kelvin, Rankine and Réaumur lines
+                            // read box 0, not box 1. This line is the inverse of the Fahrenheit
+                            // relation: 212 gives (212 − 32) ÷ 1.8 = 100. Box 0 already holds the three-decimal text
                             // when Kelvin, Rankine and Réaumur are derived from it, so the
                             // rounding can show up in their third decimal. Entering 0.0016 gives
                             // −17.7768… in box 0, which "n3" rounds to −17.777. Box 3 then reads
@@ -1037,10 +1037,11 @@ namespace Converter
                         break;
                     case "btn_2":
                         // This is the inverse Kelvin offset: 373.15 gives 100. Box 0 is written
-                        // first, so lines 892, 894 and 895 convert the rounded hub value.
+                        // first, so the Fahrenheit, Rankine and Réaumur lines convert the rounded
+                        // hub value.
                         textBox[0].Text = StringFormat((double.Parse(textBox[2].Text) - 273.15).ToString("n3"));
-                        // This reads box 0 as just rewritten from Kelvin. The order relative to
-                        // line 891 is required.
+                        // This reads box 0 as just rewritten from Kelvin, so it must stay after
+                        // that line.
                         textBox[1].Text = StringFormat((double.Parse(textBox[0].Text) * 1.8 + 32).ToString("n3"));
                         // The Kelvin box is rewritten only after box 0 and box 1 have been
                         // computed from its raw text. Its own printed value is therefore the only
@@ -1069,7 +1070,7 @@ namespace Converter
                     case "btn_4":
 
                         // This is the inverse Réaumur relation: 80 × 1.25 = 100. Box 0 must be
-                        // written first, because lines 908 to 910 all read it.
+                        // written first, because the three lines after it all read it.
                         textBox[0].Text = StringFormat((double.Parse(textBox[4].Text) * 1.25).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[0].Text) * 1.8 + 32).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[0].Text) + 273.15).ToString("n3"));
@@ -1150,7 +1151,7 @@ namespace Converter
                         break;
                     case "btn_5":
                         // For btn_5, boxes 0 to 4 use the raw entry, and boxes 6 to 8 use the text
-                        // written back on line 984.
+                        // written back to box 5.
                         textBox[0].Text = StringFormat((double.Parse(textBox[5].Text) * weights[0] / weights[5]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[5].Text) * weights[1] / weights[5]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[5].Text) * weights[2] / weights[5]).ToString("n3"));
@@ -1188,7 +1189,7 @@ namespace Converter
                         break;
                     case "btn_8":
                         // For the last weight unit, boxes 0 to 7 are computed from the raw entry
-                        // before line 1021 reformats the source box.
+                        // before the source box is reformatted.
                         textBox[0].Text = StringFormat((double.Parse(textBox[8].Text) * weights[0] / weights[8]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[8].Text) * weights[1] / weights[8]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[8].Text) * weights[2] / weights[8]).ToString("n3"));
@@ -1318,7 +1319,7 @@ namespace Converter
                         break;
                     case "btn_6":
                         // For btn_6, boxes 0 to 5 use the raw entry, and boxes 7 to 13 use the
-                        // text written back on line 1137.
+                        // text written back to box 6.
                         textBox[0].Text = StringFormat((double.Parse(textBox[6].Text) * rates[0] / rates[6]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[6].Text) * rates[1] / rates[6]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[6].Text) * rates[2] / rates[6]).ToString("n3"));
@@ -1439,7 +1440,7 @@ namespace Converter
                         break;
                     case "btn_13":
                         // For the last currency, boxes 0 to 12 are computed from the raw entry
-                        // before line 1263 reformats the source box.
+                        // before the source box is reformatted.
                         textBox[0].Text = StringFormat((double.Parse(textBox[13].Text) * rates[0] / rates[13]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[13].Text) * rates[1] / rates[13]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[13].Text) * rates[2] / rates[13]).ToString("n3"));
@@ -1520,7 +1521,7 @@ namespace Converter
                         break;
                     case "btn_5":
                         // For btn_5, boxes 0 to 4 use the raw entry, and boxes 6 and 7 use the
-                        // text written back on line 1327.
+                        // text written back to box 5.
                         textBox[0].Text = StringFormat((double.Parse(textBox[5].Text) * heats[0] / heats[5]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[5].Text) * heats[1] / heats[5]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[5].Text) * heats[2] / heats[5]).ToString("n3"));
@@ -1542,7 +1543,7 @@ namespace Converter
                         break;
                     case "btn_7":
                         // For the last heat unit, boxes 0 to 6 are computed from the raw entry
-                        // before line 1349 reformats the source box.
+                        // before the source box is reformatted.
                         textBox[0].Text = StringFormat((double.Parse(textBox[7].Text) * heats[0] / heats[7]).ToString("n3"));
                         textBox[1].Text = StringFormat((double.Parse(textBox[7].Text) * heats[1] / heats[7]).ToString("n3"));
                         textBox[2].Text = StringFormat((double.Parse(textBox[7].Text) * heats[2] / heats[7]).ToString("n3"));
